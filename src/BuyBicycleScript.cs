@@ -123,9 +123,9 @@ public class BuyBicycleScript : MonoBehaviour {
 	public void Buy () { 
 
 		if (BicycleNumber == 1) {
-			// The balance must be strictly above the price, so exactly 5000 coins shows the
+			// The balance must reach the price, so exactly 5000 coins buys it and fewer shows the
 			// warning instead.
-			if (PlayerPrefs.GetInt ("Coin") > 5000) {
+			if (PlayerPrefs.GetInt ("Coin") >= 5000) {
 				purchasewarning.SetActive (true);
 				click.Play ();
 				// Key and price are kept for Yes, which runs only after the player confirms in the
@@ -136,7 +136,7 @@ public class BuyBicycleScript : MonoBehaviour {
 				StartCoroutine (wait ());
 			}
 		} else if (BicycleNumber == 2) {
-			if (PlayerPrefs.GetInt ("Coin") > 12000) {
+			if (PlayerPrefs.GetInt ("Coin") >= 12000) {
 				purchasewarning.SetActive (true);
 				click.Play ();
 				buyKey = "Buy2";
@@ -145,7 +145,7 @@ public class BuyBicycleScript : MonoBehaviour {
 				StartCoroutine (wait ());
 			}
 		} else if (BicycleNumber == 3) {
-			if (PlayerPrefs.GetInt ("Coin") > 20000) {
+			if (PlayerPrefs.GetInt ("Coin") >= 20000) {
 				purchasewarning.SetActive (true);
 				click.Play ();
 				buyKey = "Buy3";
@@ -154,7 +154,7 @@ public class BuyBicycleScript : MonoBehaviour {
 				StartCoroutine (wait ());
 			}
 		} else if (BicycleNumber == 4) {
-			if (PlayerPrefs.GetInt ("Coin") > 28000) {
+			if (PlayerPrefs.GetInt ("Coin") >= 28000) {
 				purchasewarning.SetActive (true);
 				click.Play ();
 				buyKey = "Buy4";

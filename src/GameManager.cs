@@ -96,9 +96,9 @@ public class GameManager : MonoBehaviour {
 			timertext.text = string.Format ("{0:00} : {1:00}", (int)gametime / 60, (int)gametime % 60);
 		}
 
-		// This runs even when play is false. WindPower is scaled by deltaTime twice, so 5 at 60
-		// fps moves about 0.0014 units per frame.
-		player.transform.Translate (transform.right * WindPower * Time.deltaTime * Time.deltaTime);
+		// This runs even when play is false. WindPower is scaled by deltaTime once, so a wind of 5
+		// moves the bicycle 5 units a second at any frame rate.
+		player.transform.Translate (transform.right * WindPower * Time.deltaTime);
 
 	}
 
