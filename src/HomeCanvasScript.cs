@@ -30,8 +30,9 @@ public class HomeCanvasScript : MonoBehaviour {
 		}
 
 		// Creates the background music only if none tagged BGSound exists yet, so returning home
-		// does not stack copies.
-		if(!GameObject.FindGameObjectWithTag("BGSound"))
+		// does not stack copies; either way BGSoundPrefabs holds the music that Cars keeps.
+		BGSoundPrefabs = GameObject.FindGameObjectWithTag("BGSound");
+		if(!BGSoundPrefabs)
 			BGSoundPrefabs = Instantiate (BGSound);
 
 	}

@@ -25,6 +25,10 @@ public class HomeTests : Play {
 		Wait (0.1f);
 		Assert.Equal (0, Application.loadedLevel);
 		Assert.Equal (1, Music ());
+		Press ("Cars");
+		Wait (Frame);
+		Assert.Equal (1, Application.loadedLevel);
+		Assert.Equal (1, Music ());
 	}
 
 	[Fact]

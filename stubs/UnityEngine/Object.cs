@@ -40,7 +40,10 @@ namespace UnityEngine {
 			(obj as GameObject)?.Kill ();
 		}
 
+		// Like Unity, refuses a null target.
 		public static void DontDestroyOnLoad (Object target) {
+			if (!target)
+				throw new ArgumentNullException (nameof (target));
 			if (target is GameObject go)
 				go.kept = true;
 		}
