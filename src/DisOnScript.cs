@@ -11,7 +11,7 @@ public class DisOnScript : MonoBehaviour {
 	//********************************************
 	//local variabled
 
-	GameObject chlid;
+	GameObject child;
 	public int i;
 
 
@@ -24,7 +24,7 @@ public class DisOnScript : MonoBehaviour {
 
 
 	void Start () {
-		chlid = transform.GetChild (0).gameObject;
+		child = transform.GetChild (0).gameObject;
 	}
 
 	void Update () {
@@ -33,9 +33,9 @@ public class DisOnScript : MonoBehaviour {
 		if(Time.frameCount % 5 == i){
 			// The child is shown only within 40 units of main.
 			if (Vector3.Distance (transform.position, main.position) < 40) {
-				chlid.SetActive (true);
+				child.SetActive (true);
 			} else {
-				chlid.SetActive (false);
+				child.SetActive (false);
 			}
 		}
 	}
