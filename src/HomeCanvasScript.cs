@@ -12,7 +12,7 @@ public class HomeCanvasScript : MonoBehaviour {
 	public Text cointext;
 	public AudioSource clicksound;
 	public GameObject BGSound;
-	GameObject BGSoundPrefabs;
+	GameObject BGSoundObject;
 
 	// Use this for initialization
 	public void Awake () {
@@ -30,10 +30,10 @@ public class HomeCanvasScript : MonoBehaviour {
 		}
 
 		// Creates the background music only if none tagged BGSound exists yet, so returning home
-		// does not stack copies; either way BGSoundPrefabs holds the music that Cars keeps.
-		BGSoundPrefabs = GameObject.FindGameObjectWithTag("BGSound");
-		if(!BGSoundPrefabs)
-			BGSoundPrefabs = Instantiate (BGSound);
+		// does not stack copies; either way BGSoundObject holds the music that Cars keeps.
+		BGSoundObject = GameObject.FindGameObjectWithTag("BGSound");
+		if(!BGSoundObject)
+			BGSoundObject = Instantiate (BGSound);
 
 	}
 
@@ -79,7 +79,7 @@ public class HomeCanvasScript : MonoBehaviour {
 		// Keeps the loading bar and music alive across the load. Scene 1 is the garage and scene 2
 		// is the level.
 		DontDestroyOnLoad (loading);
-		DontDestroyOnLoad (BGSoundPrefabs);
+		DontDestroyOnLoad (BGSoundObject);
 		Application.LoadLevelAsync (1);
 	}
 
