@@ -114,7 +114,7 @@ public class GameManager : MonoBehaviour {
 			// Integer Range excludes 100, so wind lies in -10.0 to 9.9 in steps of 0.1.
 			WindPower = Random.Range (-100, 100) / 10.0f;
 			// The icon shows only for positive wind; the text always shows the magnitude.
-			windPowericon.SetActive (WindPower > 0 ? true : false);
+			windPowericon.SetActive (WindPower > 0);
 			windPowerText.text = string.Format ("{0:0.00}" ,Mathf.Abs(WindPower));
 
 		}

@@ -14,7 +14,7 @@ public class LoadingScript : MonoBehaviour {
 		// At a speed of 1 the bar fills in one second.
 		i += Time.deltaTime * speed;
 
-		bar.GetComponent<Image> ().fillAmount = i;
+		bar.fillAmount = i;
 		if (i >= 1) {
 			i = 1;
 		}
